@@ -1,0 +1,6 @@
+// What the programming environment's link hands in. Nothing is handed in here, so the platform stays
+// at its default, none.
+public static class BinderData
+{
+    public static TPlatformType PlatformType;
+}

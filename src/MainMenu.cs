@@ -429,6 +429,11 @@ public class MainMenu : MonoBehaviour
 
             sidebarScroll = Vector2.zero;
             achievementsScroll = Vector2.zero;
+
+            // The level lists were built in Awake from the previous platform's table.
+            curriculumLevels.Clear(); curriculumSectionNames.Clear(); campLevels.Clear(); campSectionNames.Clear();
+            campLastLevel = curriculumLastLevel = null;
+            Awake();
         }
 
         // The check runs once per menu instance, and only after a CS2N session is online; the flag

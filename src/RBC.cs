@@ -1117,6 +1117,8 @@ public class RBC : MonoBehaviour
                 levelCommandLineTag = levelProductCommandLineTag + "/" + levelCommandLineTag;
                 inputStringforDebugging2 = levelCommandLineTag;
 
+                // The menu's level is kept for when the lesson is not found.
+                LevelInfo menuLevel = LevelInfo.current;
                 LevelInfo.current = LevelInfo.current = ProductInfo.current.levels.Lookup(levelCommandLineTag);
                 if (LevelInfo.current != null)
                 {
@@ -1138,6 +1140,7 @@ public class RBC : MonoBehaviour
                 else
                 {
                     Debug.LogWarning("Could not find level called " + levelCommandLineTag);
+                    LevelInfo.current = menuLevel;
                 }
             }
         }

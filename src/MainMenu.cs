@@ -357,7 +357,9 @@ public class MainMenu : MonoBehaviour
             }
         }
 
-        CurriculumModeOn();
+        // The mode saved by the camp toggle is restored.
+        isCampMode = CheckPlayerPrefMode();
+        SetMenuMode(isCampMode);
 
         toggleTipRect = toggleRect;
         toggleTipRect.y = toggleTipRect.y + toggleTipOffsetY;
@@ -528,6 +530,14 @@ public class MainMenu : MonoBehaviour
         if (currentPlatform != TPlatformType.Iqev2)
         {
             isCampMode = false;
+            if (hasModeChanged != isCampMode)
+            {
+                SetMenuMode(isCampMode);
+            }
+        }
+        else
+        {
+            isCampMode = GUI.Toggle(toggleRect, isCampMode, new GUIContent("", "CampTip"), isCampMode ? bookStyle : tipiStyle);
             if (hasModeChanged != isCampMode)
             {
                 SetMenuMode(isCampMode);

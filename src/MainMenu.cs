@@ -813,6 +813,12 @@ public class MainMenu : MonoBehaviour
                                     Options.graphicsQualityLevel = GUI2.ComboBox(i, Options.graphicsQualityLevel, qualityLevelNames[Options.graphicsQualityLevel],
                                                                             qualityLevelNames, qualityButtonStyle, qualityBoxStyle, qualityListStyle);
 
+                                    if (GUILayout.Button("Clear Users", clearDataButtonStyle))
+                                    {
+                                        adminMessage = "";
+                                        enablePassPopup = true;
+                                    }
+
                                     GUILayout.Space(50f);
                                 }
                                 GUILayout.EndVertical();
@@ -1098,6 +1104,15 @@ public class MainMenu : MonoBehaviour
                 }
                 GUILayout.EndArea();
             }
+            GUILayout.EndArea();
+        }
+
+        if (showUpdateButton)
+        {
+            GUILayout.BeginArea(updateAreaRect);
+            GUILayout.Label("Version " + updateVersion + " is available", updateTextStyle);
+            if (GUILayout.Button("Download", updateButtonStyle))
+                Application.OpenURL(downloadURL);
             GUILayout.EndArea();
         }
 

@@ -45,7 +45,7 @@ public sealed class ExampleRun : IDisposable
     // The number of the first item on the screen whose line holds the text.
     public int Item(string text)
     {
-        string line = screen.Split('\n').FirstOrDefault(l => l.Length > 12 && int.TryParse(l.Substring(0, 3), out _) && l.Substring(12).Contains(text));
+        string line = screen.Split('\n').FirstOrDefault(l => l.Length > 4 && int.TryParse(l.Substring(0, 3), out _) && l.Substring(4).Contains(text));
         Assert.True(line != null, "no item \"" + text + "\" on the screen:\n" + screen);
         return int.Parse(line.Substring(0, 3));
     }

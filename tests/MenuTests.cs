@@ -1,5 +1,7 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -13,6 +15,20 @@ public class MenuTests
         Environment.SetEnvironmentVariable("PERSISTENT_DATA_PATH", Directory.CreateTempSubdirectory("lessons").FullName);
     }
 
+    public MenuTests()
+    {
+        // A new scene each test, on the lesson page.
+        Application.LoadLevel("Empty");
+        Host.Frame();
+        typeof(MainMenu).GetField("selected_tab", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
+    }
+
+    static void Click(string text)
+    {
+        Host.Input("click " + Host.screen.First(l => l.Contains(text)).Substring(0, 3).Trim());
+        Host.Frame();
+    }
+
     [Fact]
     public void MenuShowsFirstLessonAndFooter()
     {
@@ -23,5 +39,38 @@ public class MenuTests
         Assert.Contains("Write and run a first program", screen);
         Assert.Contains("label   VEX IQ Robot Lessons", screen);
         Assert.Contains("label   v1.4.0", screen);
+    }
+
+    [Fact]
+    public void RobotPreviewTurnsWhileTheRobotsTabIsOpenAndTheMenuIsNotLocked()
+    {
+        Transform preview = Scene.BuildMenu().robotPreview.transform;
+        Host.Frame();
+        Click("<robotsButtonStyle>");
+        float before = preview.rotation.y;
+        System.Threading.Thread.Sleep(50);
+        Host.Frame();
+        Assert.NotEqual(before, preview.rotation.y);
+
+        Click("<loginButtonStyle>");
+        before = preview.rotation.y;
+        System.Threading.Thread.Sleep(50);
+        Host.Frame();
+        Assert.Equal(before, preview.rotation.y);
+    }
+
+    [Fact]
+    public void OptionsTakeEffect()
+    {
+        Options.enableSound = false;
+        Assert.Equal(0f, AudioListener.volume);
+        Options.graphicsQualityLevel = 2;
+        Assert.Equal(2, QualitySettings.GetQualityLevel());
+
+        AudioListener.volume = 1f;
+        QualitySettings.SetQualityLevel(0);
+        Options.Init(true);
+        Assert.Equal(0f, AudioListener.volume);
+        Assert.Equal(2, QualitySettings.GetQualityLevel());
     }
 }

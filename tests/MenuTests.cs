@@ -17,7 +17,8 @@ public class MenuTests
 
     public MenuTests()
     {
-        // A new scene each test, on the lesson page.
+        // A new scene each test, on the lesson page of the VEX IQ product.
+        PlatformInfo.current = PlatformInfo.List.Lookup("VEXIQ");
         Application.LoadLevel("Empty");
         Host.Frame();
         typeof(MainMenu).GetField("selected_tab", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, "");
@@ -39,6 +40,19 @@ public class MenuTests
         Assert.Contains("Write and run a first program", screen);
         Assert.Contains("label   VEX IQ Robot Lessons", screen);
         Assert.Contains("label   v1.4.0", screen);
+    }
+
+    [Fact]
+    public void Vex3DSkipsTheRemoteControlArt()
+    {
+        PlatformInfo.current = PlatformInfo.List.Lookup("Computer");
+        Scene.BuildMenu();
+        Host.Frame();
+        string screen = string.Join("\n", Host.screen);
+        Assert.Contains("label   EV3 Robot Lessons", screen);
+        Assert.Contains("<SectionButton curriculumSectionNormal5>", screen);
+        Assert.DoesNotContain("curriculumSectionNormal4", screen);
+        Assert.DoesNotContain("CampTip", screen);
     }
 
     [Fact]

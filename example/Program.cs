@@ -30,8 +30,9 @@ static class Program
 
             if (line.StartsWith("wait "))
             {
+                double seconds = double.Parse(line.Substring(5), System.Globalization.CultureInfo.InvariantCulture);
                 var clock = Stopwatch.StartNew();
-                while (clock.Elapsed.TotalSeconds < double.Parse(line.Substring(5), System.Globalization.CultureInfo.InvariantCulture))
+                while (clock.Elapsed.TotalSeconds < seconds)
                 {
                     Host.Frame();
                     Thread.Sleep(20);

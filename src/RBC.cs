@@ -276,8 +276,7 @@ public class RBC : MonoBehaviour
                     levelCommandLineTag = "Turn For Angle Part 2";
                     break;
 
-                // This argument string must be passed exactly as spelled here to match.
-                case "iqtunrright":
+                case "iqturnright":
                     levelProductCommandLineTag = "SENSING";
                     levelCommandLineTag = "Turn Right";
                     break;
@@ -618,8 +617,7 @@ public class RBC : MonoBehaviour
                     break;
 
 
-                // This argument string must be passed exactly as spelled here to match.
-                case "ev3turnforablge1":
+                case "ev3turnforangle1":
                     levelProductCommandLineTag = "SENSING";
                     levelCommandLineTag = "Turn For Angle Part 1";
                     break;
@@ -1103,9 +1101,7 @@ public class RBC : MonoBehaviour
                 break;
 
         }
-        // This dereferences ProductInfo.current before the null check below, so a null product
-        // throws here instead of reaching the warning branch.
-        inputStringforDebugging2 = ProductInfo.current.name.ToString();
+        inputStringforDebugging2 = ProductInfo.current?.name.ToString();
         //now go to the level
         if (ProductInfo.current != null)
         {

@@ -15,7 +15,7 @@ public class LaunchTests
     [Fact]
     public void LessonMissingFromTheTableKeepsTheMenu()
     {
-        using var run = new ExampleRun("ev3 iqtunrright");
+        using var run = new ExampleRun("ev3 iqturnright");
         Assert.Contains("Could not find level called SENSING/Turn Right", run.screen);
         Assert.DoesNotContain("[load level]", run.screen);
         Assert.DoesNotContain("[error]", run.screen);

@@ -1101,7 +1101,7 @@ public class RBC : MonoBehaviour
                 break;
 
         }
-        inputStringforDebugging2 = ProductInfo.current?.name.ToString();
+        inputStringforDebugging2 = ProductInfo.current?.name;
         //now go to the level
         if (ProductInfo.current != null)
         {
@@ -1115,7 +1115,7 @@ public class RBC : MonoBehaviour
 
                 // The menu's level is kept for when the lesson is not found.
                 LevelInfo menuLevel = LevelInfo.current;
-                LevelInfo.current = LevelInfo.current = ProductInfo.current.levels.Lookup(levelCommandLineTag);
+                LevelInfo.current = ProductInfo.current.levels.Lookup(levelCommandLineTag);
                 if (LevelInfo.current != null)
                 {
                     // A start point is applied only with a level. An "sp" argument given without a

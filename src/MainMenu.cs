@@ -17,7 +17,7 @@ public class MainMenu : MonoBehaviour
     public Rect contentRect;
     public Rect categoryBannerRect;
 
-    #region Intergers
+    #region Integers
 
     int categoryIndex = 0;
     int guispace1 = 375;
@@ -230,7 +230,7 @@ public class MainMenu : MonoBehaviour
     public Texture2D[] vexOptionBannars;
     public Texture2D[] e3OptionBannars;
 
-    Texture2D[] optionBannars;
+    Texture2D[] optionBanners;
 
     List<LevelInfo> curriculumLevels = new List<LevelInfo>();
     List<string> curriculumSectionNames = new List<string>();
@@ -251,7 +251,7 @@ public class MainMenu : MonoBehaviour
     List<GUIStyle> tabLastStyle = new List<GUIStyle>();
     List<GUIStyle> tabIconStyle = new List<GUIStyle>();
     GUIStyle currentTab = new GUIStyle();
-    List<GUIStyle> optionBannerSyles = new List<GUIStyle>();
+    List<GUIStyle> optionBannerStyles = new List<GUIStyle>();
 
     [Header("tool tip Rects and offset")]
     public Rect titleRect;
@@ -336,7 +336,7 @@ public class MainMenu : MonoBehaviour
 
         // Start replaces these banners with the e3 set on Vex3D and LegoV1 before the banner
         // styles are built.
-        optionBannars = vexOptionBannars;
+        optionBanners = vexOptionBannars;
 
         foreach (LevelInfo level in ProductInfo.current.levels)
         {
@@ -380,15 +380,15 @@ public class MainMenu : MonoBehaviour
             robotButtonStyle = robotButtonStyleRed;
             startButtonStyle = startButtonStyleRed;
             qualityButtonStyle = qualityButtonStyleRed;
-            optionBannars = e3OptionBannars;
+            optionBanners = e3OptionBannars;
         }
 
         // Must run after the banner set is chosen above, because each banner texture is copied
         // into its own style.
-        IntializeStyles();
+        InitializeStyles();
     }
 
-    void IntializeStyles()
+    void InitializeStyles()
     {
         tipiStyle = new GUIStyle(campSkin.GetStyle("tipi"));
         bookStyle = new GUIStyle(campSkin.GetStyle("book"));
@@ -396,11 +396,11 @@ public class MainMenu : MonoBehaviour
         tableText = new GUIStyle(campSkin.GetStyle("TableText"));
         tableTextSelect = new GUIStyle(campSkin.GetStyle("TableTextSelect"));
 
-        foreach (Texture2D T in optionBannars)
+        foreach (Texture2D T in optionBanners)
         {
             GUIStyle gs = new GUIStyle(campSkin.GetStyle("SectionTitleSprite"));
             gs.normal.background = T;
-            optionBannerSyles.Add(new GUIStyle(gs));
+            optionBannerStyles.Add(new GUIStyle(gs));
         }
     }
 
@@ -687,17 +687,17 @@ public class MainMenu : MonoBehaviour
                 switch (selected_tab)
                 {
                     case BADGES_TAB:
-                        // optionBannerSyles needs at least three entries, in the order badges,
+                        // optionBannerStyles needs at least three entries, in the order badges,
                         // options, robots.
-                        GUILayout.Label(GUIContent.none, optionBannerSyles[0]);
+                        GUILayout.Label(GUIContent.none, optionBannerStyles[0]);
                         break;
 
                     case OPTIONS_TAB:
-                        GUILayout.Label(GUIContent.none, optionBannerSyles[1]);
+                        GUILayout.Label(GUIContent.none, optionBannerStyles[1]);
                         break;
 
                     case ROBOTS_TAB:
-                        GUILayout.Label(GUIContent.none, optionBannerSyles[2]);
+                        GUILayout.Label(GUIContent.none, optionBannerStyles[2]);
                         break;
 
                     default:
@@ -808,9 +808,9 @@ public class MainMenu : MonoBehaviour
                                     var qualityLevelNames = System.Array.ConvertAll(QualitySettings.names, s => new GUIContent(s));
                                     // Assumes graphicsQualityLevel is a valid index into
                                     // QualitySettings.names.
-                                    var i = GUILayoutUtility.GetRect(qualityLevelNames[Options.graphicsQualityLevel], qualityButtonStyle);
+                                    var qualityRect = GUILayoutUtility.GetRect(qualityLevelNames[Options.graphicsQualityLevel], qualityButtonStyle);
 
-                                    Options.graphicsQualityLevel = GUI2.ComboBox(i, Options.graphicsQualityLevel, qualityLevelNames[Options.graphicsQualityLevel],
+                                    Options.graphicsQualityLevel = GUI2.ComboBox(qualityRect, Options.graphicsQualityLevel, qualityLevelNames[Options.graphicsQualityLevel],
                                                                             qualityLevelNames, qualityButtonStyle, qualityBoxStyle, qualityListStyle);
 
                                     if (GUILayout.Button("Clear Users", clearDataButtonStyle))
@@ -973,9 +973,9 @@ public class MainMenu : MonoBehaviour
 
                                         if (LevelInfo.current.roboRequired != null)
                                         {
-                                            RobotInfo robotRequired = RobotInfo.List.Lookup(RobotInfo.current.name);
+                                            RobotInfo selectedRobot = RobotInfo.List.Lookup(RobotInfo.current.name);
 
-                                            if (robotRequired.name != LevelInfo.current.roboRequired)
+                                            if (selectedRobot.name != LevelInfo.current.roboRequired)
                                             {
                                                 style = redTitleStyle;
                                                 label = "Please use the " + LevelInfo.current.roboRequired + " for this activity";

@@ -478,7 +478,7 @@ public class MainMenu : MonoBehaviour
         GUILayout.Space(10f);
         if (string.IsNullOrEmpty(adminMessage))
         {
-            password = GUILayout.PasswordField(password, "*"[0], GUILayout.ExpandWidth(false), GUILayout.Width(200f));
+            password = GUILayout.PasswordField(password, '*', GUILayout.ExpandWidth(false), GUILayout.Width(200f));
             if (GUILayout.Button("OK"))
             {
                 if (password == ADMIN_PASSWORD)
@@ -610,7 +610,7 @@ public class MainMenu : MonoBehaviour
                                     // Only the first level of the newly opened section is
                                     // selected; the reference comparison against the filtered
                                     // query never matches, so the assignment always runs.
-                                    if ((object)LevelInfo.current != (object)ProductInfo.current.levels.Where(l => GetLevelCategory(l) == section))
+                                    if (LevelInfo.current != ProductInfo.current.levels.Where(l => GetLevelCategory(l) == section))
                                     {
                                         LevelInfo.current = ProductInfo.current
                                                                 .levels
@@ -880,7 +880,6 @@ public class MainMenu : MonoBehaviour
 
                             var sb = new StringBuilder();
 
-                            sb.Length = 0;
                             // Bounds are in metres; times 100 gives centimetres. For example, a
                             // size of 0.254 shows as "25 cm".
                             sb.Append("Length: " + (robotStats.bounds.size.z * 100).ToString("F0") + " cm\n");
@@ -1028,9 +1027,7 @@ public class MainMenu : MonoBehaviour
                                         GUILayout.EndArea();
                                     }
 
-                                    Texture2D watermarkTexture = LevelInfo.current.schematic.image.GetImage();
-
-                                    GUI.DrawTexture(schematicRect, watermarkTexture, ScaleMode.ScaleToFit);
+                                    GUI.DrawTexture(schematicRect, LevelInfo.current.schematic.image.GetImage(), ScaleMode.ScaleToFit);
 
                                     if (showRobotWarning)
                                     {
